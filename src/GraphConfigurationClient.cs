@@ -8,7 +8,6 @@ using System.ServiceModel;
 
 using MinoTia.Dashboards.DataContracts;
 using MinoTia.HL7.ITS;
-using ConfigurationService.Contracts;
 
 namespace ConfigurationService.Proxy
 {
