@@ -91,7 +91,7 @@ namespace ConfigurationService.Proxy.Tests
         }
 
         [Fact]
-        public void ProxyTriesTheCallAgainOnAFreshClientAfterCommunicationFailure()
+        public async Task ProxyTriesTheCallAgainOnAFreshClientAfterCommunicationFailure()
         {
             // No endpoint listens when the call is made (the first request is answered 404), and the
             // service is back before the proxy tries again.
@@ -111,7 +111,7 @@ namespace ConfigurationService.Proxy.Tests
             });
 
             _proxy.SetProfile(Profile("alice", "dark"));
-            firstRequest.Wait();
+            await firstRequest;
 
             Assert.Equal("dark", _proxy.GetProfile("alice").Settings["theme"]);
         }
