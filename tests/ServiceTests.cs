@@ -14,7 +14,12 @@ namespace ConfigurationService.Proxy.Tests
     {
         protected const string BaseAddress = "http://localhost:8732/";
 
-        private ServiceHost[] _hosts = ConfigurationServiceHost.Program.Open(new Uri(BaseAddress));
+        private ServiceHost[] _hosts;
+
+        protected ServiceTests()
+        {
+            StartService();
+        }
 
         protected void StopService()
         {
