@@ -8,7 +8,7 @@ using ConfigurationService.FaultContracts;
 
 namespace ConfigurationService.Proxy
 {
-  public class ConfigurationServiceProxy : IConfigurationService
+  public class ConfigurationServiceProxy : IConfigurationService, IDisposable
   {
     #region Private member-variables
     private ConfigurationServiceClient _proxy = new ConfigurationServiceClient();
@@ -32,11 +32,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetProfile(userName);
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetProfile(userName);
       }
@@ -59,11 +61,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetDefaultProfile();
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetDefaultProfile();
       }
@@ -86,11 +90,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetApplicationConfiguration();
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetApplicationConfiguration();
       }
@@ -112,11 +118,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetDefaultApplicationConfiguration();
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.GetDefaultApplicationConfiguration();
       }
@@ -138,11 +146,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetProfile(config);
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetProfile(config);
       }
@@ -164,11 +174,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetDefaultProfile(config);
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetDefaultProfile(config);
       }
@@ -190,11 +202,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetApplicationConfiguration(config);
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetApplicationConfiguration(config);
       }
@@ -216,11 +230,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetDefaultAplicationProfile(config);
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         _proxy.SetDefaultAplicationProfile(config);
       }
@@ -242,11 +258,13 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.RestoreApplicationConfiguration();
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.RestoreApplicationConfiguration();
       }
@@ -269,17 +287,32 @@ namespace ConfigurationService.Proxy
       }
       catch (TimeoutException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.ResetProfile(profileName);
       }
       catch (CommunicationException)
       {
+        _proxy.Abort();
         _proxy = new ConfigurationServiceClient();
         config = _proxy.ResetProfile(profileName);
       }
       return config;
     }
 
+    #endregion
+
+    #region IDisposable Members
+    /// <summary>
+    /// Closes the wrapped client, or aborts it when it is faulted.
+    /// </summary>
+    public void Dispose()
+    {
+      if (_proxy.State == CommunicationState.Faulted)
+        _proxy.Abort();
+      else
+        _proxy.Close();
+    }
     #endregion
   }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.ServiceModel;
 using System.Text;
 using System.Threading.Tasks;
@@ -110,10 +111,13 @@ namespace ConfigurationService.Proxy.Tests
                 }
             });
 
+            ConfigurationServiceClient failedClient = (ConfigurationServiceClient)typeof(ConfigurationServiceProxy)
+                .GetField("_proxy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_proxy);
             _proxy.SetProfile(Profile("alice", "dark"));
             await firstRequest;
 
             Assert.Equal("dark", _proxy.GetProfile("alice").Settings["theme"]);
+            Assert.Equal(CommunicationState.Closed, failedClient.State);
         }
     }
 }
