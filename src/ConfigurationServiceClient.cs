@@ -8,7 +8,6 @@
  * come in a current and a default form.
  */
 using System.ServiceModel;
-using DataContracts = ConfigurationService.DataContracts;
 using ConfigurationService.DataContracts;
 
 namespace ConfigurationService.Proxy

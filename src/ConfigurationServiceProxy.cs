@@ -1,9 +1,6 @@
 #region Namespaces
 using System;
 using System.ServiceModel;
-
-using ConfigurationService;
-using ConfigurationService.FaultContracts;
 #endregion
 
 namespace ConfigurationService.Proxy
